@@ -1,0 +1,13 @@
+using WelteVel.States.Global;
+
+namespace WelteVel;
+
+public partial class App : Application
+{
+    public App()
+    {
+        InitializeComponent();
+
+        MainPage = new MainPage();
+    }
+}

@@ -1,0 +1,9 @@
+namespace WelteVel;
+
+public partial class MainPage : ContentPage
+{
+    public MainPage()
+    {
+        InitializeComponent();
+    }
+}

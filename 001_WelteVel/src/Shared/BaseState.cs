@@ -1,0 +1,6 @@
+namespace WelteVel.States;
+
+public class BaseState
+{
+    public bool Inited { get; set; } = false;
+}

@@ -1,0 +1,11 @@
+namespace WelteVel.Shared.Modal
+{
+    public enum ModalLevelEnum
+    {
+        Info,
+        Success,
+        Warning,
+        Confirm,
+        Error
+    }
+}

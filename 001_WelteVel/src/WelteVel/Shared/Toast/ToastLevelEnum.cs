@@ -1,0 +1,10 @@
+namespace WelteVel.Shared.Toast
+{
+    public enum ToastLevelEnum
+    {
+        Info,
+        Success,
+        Warning,
+        Error
+    }
+}

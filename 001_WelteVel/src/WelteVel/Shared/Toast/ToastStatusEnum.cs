@@ -1,0 +1,9 @@
+namespace WelteVel.Shared.Toast
+{
+    public enum ToastStatusEnum
+    {
+        Hide,
+        Showing,
+        Show
+    }
+}

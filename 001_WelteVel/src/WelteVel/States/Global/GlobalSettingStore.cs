@@ -1,0 +1,27 @@
+using MelbeLor.Shared.Helpers;
+using WelteVel.Models;
+
+namespace WelteVel.States.Global;
+
+public class GlobalSettingStore
+{
+    public Task<GlobalSettingModel> Get()
+    {
+        var json = Preferences.Default.Get("GlobalSetting",
+            JsonSerializerHelper.Serialize(new GlobalSettingModel()));
+        return Task.FromResult(JsonSerializerHelper.Deserialize<GlobalSettingModel>(json));
+    }
+
+    public Task Set(GlobalSettingModel globalSettingModel)
+    {
+        var json = JsonSerializerHelper.Serialize(globalSettingModel);
+        Preferences.Default.Set("GlobalSetting", json);
+
+        return Task.CompletedTask;
+    }
+
+    public async Task Reset()
+    {
+        await Set(new GlobalSettingModel());
+    }
+}

@@ -1,0 +1,6 @@
+namespace MelbeLor.Shared.Constants;
+
+public struct AppSettingJsonKey
+{
+    public const string DefaultEmailSettings = "DefaultEmailSettings";
+}

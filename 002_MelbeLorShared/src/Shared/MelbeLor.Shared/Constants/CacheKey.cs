@@ -1,0 +1,6 @@
+namespace MelbeLor.Shared.Constants;
+
+public struct CacheKey
+{
+    public const string TenantInfoCacheKey = "TenantInfoCacheKey_{0}";
+}

@@ -1,0 +1,7 @@
+namespace MelbeLor.Shared.Constants;
+
+public enum SortType
+{
+    Ascend,
+    Descend
+}

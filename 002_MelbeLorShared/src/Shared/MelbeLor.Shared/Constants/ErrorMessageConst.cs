@@ -1,0 +1,6 @@
+namespace MelbeLor.Shared.Constants;
+
+public struct ErrorMessageConst
+{
+    public const string Default = "Error, please try again";
+}

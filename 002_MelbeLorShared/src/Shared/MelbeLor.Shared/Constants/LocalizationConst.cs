@@ -1,0 +1,6 @@
+namespace MelbeLor.Shared.Constants;
+
+public struct LocalizationConst
+{
+    public const string LanguageKey = "lang";
+}

@@ -1,0 +1,7 @@
+using Volo.Abp.Modularity;
+
+namespace MelbeLor.Shared;
+
+public class MelbeLorSharedDomainSharedModule : AbpModule
+{
+}

@@ -1,0 +1,7 @@
+namespace Pelvevo.TenantApp.SaleOrder.Dtos;
+
+public class CreatedPaymentCaptureDto
+{
+    public string ApiKey { get; set; }
+    public string TransactionId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Pelvevo.TenantApp.SaleOrder.Dtos;
+
+public class NmiThreeStepPaymentCreateFormUrlResponseDto
+{
+    public string FormUrl { get; set; }
+}

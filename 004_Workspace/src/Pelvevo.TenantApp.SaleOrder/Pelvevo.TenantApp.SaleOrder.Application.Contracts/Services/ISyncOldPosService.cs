@@ -1,0 +1,6 @@
+namespace Pelvevo.TenantApp.SaleOrder.Services;
+
+public interface ISyncOldPosService : IApplicationService
+{
+    Task CopyOldPos(int id);
+}

@@ -1,0 +1,8 @@
+using Pelvevo.TenantApp.SaleOrder.SharedModel;
+
+namespace Pelvevo.TenantApp.SaleOrder.Services;
+
+public interface IClientTaxCategoryService : IApplicationService
+{
+    Task<IEnumerable<TaxCategoryModel>> GetListAsync();
+}

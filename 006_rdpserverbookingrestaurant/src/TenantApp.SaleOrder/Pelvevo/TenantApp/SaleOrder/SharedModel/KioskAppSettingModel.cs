@@ -1,0 +1,6 @@
+namespace Pelvevo.TenantApp.SaleOrder.SharedModel;
+
+public class KioskAppSettingModel
+{
+	public string PassCode { get; set; }
+}

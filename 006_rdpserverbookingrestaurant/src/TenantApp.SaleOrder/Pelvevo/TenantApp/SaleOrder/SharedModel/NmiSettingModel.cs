@@ -1,0 +1,6 @@
+namespace Pelvevo.TenantApp.SaleOrder.SharedModel;
+
+public class NmiSettingModel
+{
+	public string ApiKey { get; set; }
+}

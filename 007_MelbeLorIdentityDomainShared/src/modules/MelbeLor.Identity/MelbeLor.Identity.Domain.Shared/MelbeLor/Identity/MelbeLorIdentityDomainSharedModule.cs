@@ -1,0 +1,7 @@
+using Volo.Abp.Modularity;
+
+namespace MelbeLor.Identity;
+
+public class MelbeLorIdentityDomainSharedModule : AbpModule
+{
+}
