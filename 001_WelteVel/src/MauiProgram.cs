@@ -27,6 +27,7 @@ public static class MauiProgram
                 fonts.AddFont("OpenSans-Regular.ttf", "OpenSansRegular");
             });
         builder.Services.AddMauiBlazorWebView();
+        Helpers.ImageUrlHelper.CdnBaseUrl = builder.Configuration["ImageCdnBaseUrl"] ?? Helpers.ImageUrlHelper.CdnBaseUrl;
 
         builder.Services.Configure<System.Text.Json.JsonSerializerOptions>(options =>
         {
@@ -60,7 +61,7 @@ public static class MauiProgram
         builder.Services.AddRefitClient<ISaleOrderApi>()
         .ConfigureHttpClient(o =>
             {
-                o.BaseAddress = new Uri("https://order.service.example");
+                o.BaseAddress = new Uri(builder.Configuration["SaleOrderApiBaseUrl"] ?? "https://order.service.example");
                 o.Timeout = TimeSpan.FromMinutes(5);
             })
         .AddHttpMessageHandler<SaleOrderApiRequestHandler>()
@@ -70,7 +71,7 @@ public static class MauiProgram
         builder.Services.AddRefitClient<IGiftCardApi>()
         .ConfigureHttpClient(o =>
             {
-                o.BaseAddress = new Uri("https://wallet.service.example");
+                o.BaseAddress = new Uri(builder.Configuration["GiftCardApiBaseUrl"] ?? "https://wallet.service.example");
                 o.Timeout = TimeSpan.FromMinutes(5);
             })
         .AddHttpMessageHandler<GiftCardApiRequestHandler>()

@@ -4,7 +4,9 @@ namespace WelteVel.Helpers;
 
 public static class ImageUrlHelper
 {
-    public static string ToCdnUrl(this string imageFileName) => $"https://images.cdn.example{imageFileName}";
+    public static string CdnBaseUrl { get; set; } = "https://images.cdn.example";
+
+    public static string ToCdnUrl(this string imageFileName) => $"{CdnBaseUrl}{imageFileName}";
 
     public static async Task<string> ToBase64Image(this string path)
     {

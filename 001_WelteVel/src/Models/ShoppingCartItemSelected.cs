@@ -74,7 +74,7 @@ public class ShoppingCartItemSelected
         SelectedModifiers.Clear();
         foreach (var modifierGroup in ProductModifierGroups)
         {
-            if (modifierGroup.SelectType == SelectTypeEnum.SelectOne)
+            if (modifierGroup.SelectType == SelectTypeEnum.Single)
             {
                 var modifier = modifierGroup.Modifiers.FirstOrDefault(m => m.ModifierPreSelect) ??
                                modifierGroup.Modifiers.FirstOrDefault();

@@ -4,14 +4,8 @@ using Microsoft.AspNetCore.Components.Web;
 using System;
 using System.Text.Json;
 using Pelvevo.TenantApp.SaleOrder.Dtos;
-using WelteVel.Dtos.Pos;
-using WelteVel.Services.ApiServices;
-using MelbeLor.Shared.ExtensionMethods;
-using WelteVel.States.Pos;
 using WelteVel.States.Global;
-using Pelvevo.TenantApp.SaleOrder.Application.Contracts.Branches;
 using MelbeLor.Shared.Helpers;
-using MelbeLor.Shared.Dtos.Pos;
 
 namespace WelteVel.Pages
 {

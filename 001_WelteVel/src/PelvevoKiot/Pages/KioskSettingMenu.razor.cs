@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Web;
 using MelbeLor.Shared.Helpers;
-using WelteVel.Anchor;
 using WelteVel.Helpers;
 using WelteVel.Services;
 using WelteVel.Shared;
@@ -174,7 +173,7 @@ public class KioskSettingMenu : ComponentBase
     PrintCode.autoCut + ""
 };
 
-			string[] printToAll = await Task.WhenAll(printers.Select(ip => PrintHelper.PrintAsync(ip, 9100, textLines)));
+			string[] printToAll = (await Task.WhenAll(printers.Select(ip => PrintHelper.PrintAsync(ip, 9100, textLines)))).Where(m => !string.IsNullOrEmpty(m)).ToArray();
 			if (printToAll.Distinct().Any())
 			{
 				NotificationModalService.ShowError(JsonSerializerHelper.Serialize((printToAll.Distinct())));

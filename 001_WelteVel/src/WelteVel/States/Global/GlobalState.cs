@@ -2,6 +2,7 @@ using Pelvevo.TenantApp.SaleOrder.Dtos;
 using Pelvevo.TenantApp.SaleOrder.SharedModel;
 using MelbeLor.Shared.Helpers;
 using WelteVel.Helpers;
+using WelteVel.Models;
 using WelteVel.Services;
 using WelteVel.Shared.Modal;
 

@@ -58,7 +58,7 @@ public class ShoppingCartStateAction
         _shoppingCartState.ShoppingCart.AdditionalFees.Clear();
         foreach (var additionalFeeSetting in adminSettingModel.AdditionalFeeSettings)
         {
-            if (additionalFeeSetting.ApplyTo.Contains(Pelvevo.TenantApp.SaleOrder.Enums.OrderTypeEnum.KIOSK))
+            if (additionalFeeSetting.ApplyTo.Contains(Pelvevo.TenantApp.SaleOrder.Enums.OrderTypeEnum.Kiosk))
             {
                 decimal amount;
                 if (additionalFeeSetting.IsPercentage)

@@ -1,6 +1,5 @@
 using System.Text.Json;
 using Pelvevo.TenantApp.SaleOrder.Dtos;
-using Pelvevo.TenantApp.SaleOrder.Dtos.Request;
 using Pelvevo.TenantApp.SaleOrder.SharedModel;
 using MelbeLor.Shared.Helpers;
 using WelteVel.Data;

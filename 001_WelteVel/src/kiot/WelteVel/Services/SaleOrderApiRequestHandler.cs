@@ -7,10 +7,10 @@ public class SaleOrderApiRequestHandler : DelegatingHandler
     private readonly string _baseUrl;
     private readonly GlobalState _globalState;
     
-    public SaleOrderApiRequestHandler(GlobalState globalState)
+    public SaleOrderApiRequestHandler(GlobalState globalState, Microsoft.Extensions.Configuration.IConfiguration configuration)
     {
         _globalState = globalState;
-        _baseUrl = "https://order.example";
+        _baseUrl = configuration["SaleOrderApiBaseUrl"] ?? "https://order.example";
     }
 
     protected override async Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)

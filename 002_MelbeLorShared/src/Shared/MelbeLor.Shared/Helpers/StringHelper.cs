@@ -16,7 +16,7 @@ public static class StringHelper
             return false;
         }
 
-        var result = Regex.IsMatch(phoneNumber.Trim(), @"\?\d{3}\?-? *\d{3}-? *-?\d{4}");
+        var result = Regex.IsMatch(phoneNumber.Trim(), @"\(?\d{3}\)?-? *\d{3}-? *-?\d{4}");
         return result;
     }
 

@@ -1,6 +1,5 @@
 using Volo.Abp.Application;
 using Volo.Abp.Modularity;
-using Volo.Abp.Application.Dtos;
 
 namespace Pelvevo.TenantApp.GiftCard
 {

@@ -3,7 +3,6 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 using WelteVel.Helpers;
-using WelteVel.Services.ThermalPrinter;
 using WelteVel.States.ShoppingCart;
 using Pelvevo.TenantApp.SaleOrder.Dtos;
 

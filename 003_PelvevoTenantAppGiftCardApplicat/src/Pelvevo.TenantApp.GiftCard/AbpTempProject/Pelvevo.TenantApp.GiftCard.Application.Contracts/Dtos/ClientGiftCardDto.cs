@@ -1,8 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Volo.Abp;
-using Volo.Abp.Reflection;
-using Volo.Abp.DependencyInjection; 
 
 namespace Pelvevo.TenantApp.GiftCard.Dtos
 {

@@ -1,0 +1,8 @@
+using Volo.Abp.Modularity;
+
+namespace Pelvevo.TenantApp.GiftCard
+{
+    public class TenantAppGiftCardDomainSharedModule : AbpModule
+    {
+    }
+}

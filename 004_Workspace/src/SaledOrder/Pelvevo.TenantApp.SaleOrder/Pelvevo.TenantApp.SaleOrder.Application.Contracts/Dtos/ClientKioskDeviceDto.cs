@@ -1,0 +1,14 @@
+using Pelvevo.TenantApp.SaleOrder.Enums;
+using System;
+
+namespace Pelvevo.TenantApp.SaleOrder.Dtos;
+
+public class ClientKioskDeviceDto
+{
+    public Guid Id { get; set; }
+    public PrintCustomerReceiptOptionEnum PrintCustomerReceiptOption { get; set; }
+}
+
+public class ClientKioskPasscodeDto
+{
+}

@@ -1,0 +1,6 @@
+namespace Pelvevo.TenantApp.SaleOrder.Dtos;
+
+public class ThemeSettingDto
+{
+    public object Value { get; set; }
+}

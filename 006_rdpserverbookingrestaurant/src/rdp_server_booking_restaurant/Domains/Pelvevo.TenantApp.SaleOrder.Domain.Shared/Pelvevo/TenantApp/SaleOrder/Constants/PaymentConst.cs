@@ -1,0 +1,8 @@
+namespace Pelvevo.TenantApp.SaleOrder.Constants;
+
+public struct PaymentConst
+{
+	public enum FlowType
+	{
+	}
+}

@@ -1,0 +1,8 @@
+namespace Pelvevo.TenantApp.SaleOrder.Constants;
+
+public struct PromotionConst
+{
+	public enum DiscountType
+	{
+	}
+}

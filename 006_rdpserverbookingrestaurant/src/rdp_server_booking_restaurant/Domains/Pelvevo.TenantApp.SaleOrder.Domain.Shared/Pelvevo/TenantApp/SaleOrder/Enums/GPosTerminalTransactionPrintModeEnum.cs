@@ -1,0 +1,6 @@
+namespace Pelvevo.TenantApp.SaleOrder.Enums;
+
+public enum GPosTerminalTransactionPrintModeEnum
+{
+	PrintByGposApi
+}

@@ -1,0 +1,8 @@
+namespace Pelvevo.TenantApp.SaleOrder.Enums;
+
+public enum OrderTypeEnum
+{
+	Online,
+	Kiosk,
+	Pickup
+}

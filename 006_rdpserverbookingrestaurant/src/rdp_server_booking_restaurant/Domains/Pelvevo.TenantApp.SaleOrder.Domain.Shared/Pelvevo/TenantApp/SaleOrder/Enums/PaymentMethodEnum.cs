@@ -1,0 +1,9 @@
+namespace Pelvevo.TenantApp.SaleOrder.Enums;
+
+public enum PaymentMethodEnum
+{
+	Cash,
+	Card,
+	GiftCard,
+	Wallet
+}

@@ -1,0 +1,5 @@
+namespace Pelvevo.TenantApp.SaleOrder.Enums;
+
+public enum ProductSortEnum
+{
+}

@@ -1,0 +1,9 @@
+namespace Pelvevo.TenantApp.SaleOrder.Enums;
+
+public enum PromotionConditionType
+{
+	StartDate,
+	EndDate,
+	BuyAtLeastXProductInListProduct,
+	SubtotalAtLeastX
+}

@@ -1,0 +1,7 @@
+namespace Pelvevo.TenantApp.SaleOrder.Enums;
+
+public enum SelectTypeEnum
+{
+	Single,
+	Multiple
+}

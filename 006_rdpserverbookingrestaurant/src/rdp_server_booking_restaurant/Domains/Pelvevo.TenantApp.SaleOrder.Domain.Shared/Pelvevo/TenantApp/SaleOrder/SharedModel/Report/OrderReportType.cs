@@ -1,0 +1,5 @@
+namespace Pelvevo.TenantApp.SaleOrder.SharedModel;
+
+public enum OrderReportType
+{
+}

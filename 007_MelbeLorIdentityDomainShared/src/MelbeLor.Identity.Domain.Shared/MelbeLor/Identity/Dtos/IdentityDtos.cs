@@ -1,0 +1,9 @@
+namespace MelbeLor.Identity.Dtos;
+
+public class AppRoleDto
+{
+}
+
+public class LoginResponseDto
+{
+}
