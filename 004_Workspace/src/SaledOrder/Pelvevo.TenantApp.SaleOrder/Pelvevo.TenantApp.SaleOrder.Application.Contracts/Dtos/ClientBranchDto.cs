@@ -3,6 +3,7 @@ namespace Pelvevo.TenantApp.SaleOrder.Dtos;
 public class ClientBranchDto
 {
     public int Id { get; set; }
+    public string Name { get; set; }
     public string Phone { get; set; }
     public AddressDto Address { get; set; }
     public object CustomizeTheme { get; set; }

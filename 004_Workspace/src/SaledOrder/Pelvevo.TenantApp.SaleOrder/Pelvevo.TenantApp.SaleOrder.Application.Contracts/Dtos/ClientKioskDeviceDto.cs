@@ -6,6 +6,7 @@ namespace Pelvevo.TenantApp.SaleOrder.Dtos;
 public class ClientKioskDeviceDto
 {
     public Guid Id { get; set; }
+    public string Name { get; set; }
     public PrintCustomerReceiptOptionEnum PrintCustomerReceiptOption { get; set; }
 }
 
