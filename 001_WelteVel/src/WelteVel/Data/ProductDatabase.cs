@@ -13,10 +13,11 @@ public class ProductDatabase
         if (Database is not null)
             return;
 
-        Database = new SQLiteAsyncConnection(WelteVel.Constants.SqlLiteConst.DatabasePath, WelteVel.Constants.SqlLiteConst.Flags, storeDateTimeAsTicks: true);
+        var database = new SQLiteAsyncConnection(WelteVel.Constants.SqlLiteConst.DatabasePath, WelteVel.Constants.SqlLiteConst.Flags, storeDateTimeAsTicks: true);
 
-        await Database.CreateTableAsync<ProductCategorySqlLiteModel>();
-        await Database.CreateTableAsync<ModifierGroupSqlLiteModel>();
+        await database.CreateTableAsync<ProductCategorySqlLiteModel>();
+        await database.CreateTableAsync<ModifierGroupSqlLiteModel>();
+        Database = database;
     }
     public async Task<List<ProductCategorySqlLiteModel>> GetList()
     {
