@@ -23,6 +23,8 @@ namespace WelteVel.Data
 
         public List<ProductDto> GetProducts => JsonSerializerHelper.Deserialize<List<ProductDto>>(Products);
         public bool Active { get; set; }
+        public bool SoldOut { get; set; }
+        public bool ComingSoon { get; set; }
         public int? RestaurantMenuId { get; set; }
         public Guid? TaxCategoryId { get; set; }
     }

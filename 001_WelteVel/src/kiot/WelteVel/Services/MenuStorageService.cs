@@ -96,6 +96,8 @@ public class MenuStorageService
             ProductCategoryModifierGroups = JsonSerializerHelper.Serialize(m.ProductCategoryModifierGroups),
             Products = JsonSerializerHelper.Serialize(m.Products),
             Active = m.Active,
+            SoldOut = m.SoldOut,
+            ComingSoon = m.ComingSoon,
             RestaurantMenuId = m.RestaurantMenuId,
             TaxCategoryId = m.TaxCategoryId
         })));
@@ -120,6 +122,8 @@ public class MenuStorageService
                 ProductCategoryModifierGroups = m.GetProductCategoryModifierGroups,
                 Products = m.GetProducts,
                 Active = m.Active,
+                SoldOut = m.SoldOut,
+                ComingSoon = m.ComingSoon,
                 RestaurantMenuId = m.RestaurantMenuId,
                 TaxCategoryId = m.TaxCategoryId
             };
