@@ -42,7 +42,8 @@ namespace Microsoft.AspNetCore.Components.WebView.Maui
             _manager.Navigate("/");
         }
 
-        internal override void Hide() => _manager?.DisposeAsync().AsTask().GetAwaiter().GetResult();
+        // Bounded: disposing the components may call into a page that is already gone and would never answer.
+        internal override void Hide() => _manager?.DisposeAsync().AsTask().Wait(TimeSpan.FromSeconds(3));
     }
 }
 
