@@ -1,3 +1,5 @@
+using System.Net;
+using System.Net.Sockets;
 using Pelvevo.TenantApp.SaleOrder.SharedModel;
 using Volo.Abp;
 using WelteVel.Helpers;
@@ -43,6 +45,13 @@ public class KioskSettingTests
         Assert.Empty(pho[1].Images);
         Assert.Equal([(1, "Broth", 3, true), (2, "Extras", 3, false)],
             app.Get<ProductState>().ModifierGroups.Select(g => (g.Id, g.Name, g.Modifiers.Count, g.IsRequired)));
+
+        // an image the CDN fails: the error is shown, the stored images stay, and so does the menu that points at them
+        ImageUrlHelper.CdnBaseUrl += "/gone";
+        await cut.Tap(".item-menu", "Reload Menu");
+        Assert.Equal("Error", cut.Find(".notification-modal .modal-title").TextContent);
+        Assert.Equal(5 + 8, Directory.GetFiles(images).Length);
+        Assert.StartsWith("data:image/png;base64,", app.Get<ProductState>().Categories[0].Avatar);
     }
 
     [Fact] // Test Printer: every printer of the branch's setting gets a test page; an unreachable one is reported
@@ -61,6 +70,18 @@ public class KioskSettingTests
         await cut.Tap(".item-menu", "Test Printer");
         Assert.Equal("Error", cut.Find(".notification-modal .modal-title").TextContent);
         Assert.StartsWith("[\"[127.0.0.1]: ", cut.Notice());
+
+        // a printer that is on the network and doesn't answer (its queue full): reported after the 5 s that
+        // PrintAsync allows, not after the system's connect timeout of minutes
+        await cut.Tap(".notification-modal .btn-primary");
+        using var deaf = new Socket(SocketType.Stream, ProtocolType.Tcp);
+        deaf.Bind(new IPEndPoint(IPAddress.Loopback, 9100));
+        deaf.Listen(0);
+        var queued = Enumerable.Range(0, 3).Select(_ => new Socket(SocketType.Stream, ProtocolType.Tcp)).ToList();
+        queued.ForEach(q => q.ConnectAsync(IPAddress.Loopback, 9100));
+        await cut.Tap(".item-menu", "Test Printer").WaitAsync(TimeSpan.FromSeconds(30));
+        Assert.StartsWith("[\"[127.0.0.1]: ", cut.Notice());
+        queued.ForEach(q => q.Dispose());
     }
 
     [Fact] // Reset Setting → setup again; back with confirm → passcode cleared; without passcode: not authorized

@@ -25,6 +25,7 @@ public static class PrintHelper
             SendTimeout = 5000,
             ReceiveTimeout = 5000
         };
+        using var timeout = new CancellationTokenSource(5000); // the timeouts above hold only for synchronous calls
 
         var outputList = new List<byte>();
         foreach (var line in printLines)
@@ -34,10 +35,10 @@ public static class PrintHelper
         }
         try
         {
-            await pSocket.ConnectAsync(IPAddress.Parse(ipAddress), port);
+            await pSocket.ConnectAsync(IPAddress.Parse(ipAddress), port, timeout.Token);
             if (pSocket.Connected)
             {
-                await pSocket.SendAsync(outputList.ToArray(), SocketFlags.None);
+                await pSocket.SendAsync(outputList.ToArray(), SocketFlags.None, timeout.Token);
                 pSocket.Close();
             }
             else

@@ -58,7 +58,6 @@ public class MenuStorageService
     }
     private async Task FetchCategories(OrderPickupSettingModel setting)
     {
-        await ClearImages();
         var categories = await _saleOrderApi.GetProductCategoryList(setting.RestaurantMenuId);
         var tasks = new List<Task>();
         foreach (var category in categories)
@@ -103,6 +102,7 @@ public class MenuStorageService
         })));
 
         await Task.WhenAll(tasks);
+        await ClearImages(categories.Select(m => m.Avatar).Concat(categories.SelectMany(m => m.Products).SelectMany(p => p.Images)).ToList());
     }
     public async Task<List<ProductCategoryDto>> Get()
     {
@@ -165,12 +165,12 @@ public class MenuStorageService
         return result;
     }
 
-    private Task ClearImages()
+    private Task ClearImages(List<string> keepPaths)
     {
         var directoryPath = Path.Combine(FileSystem.Current.AppDataDirectory, _folderName);
         if (Directory.Exists(directoryPath))
         {
-            foreach (var file in Directory.GetFiles(directoryPath))
+            foreach (var file in Directory.GetFiles(directoryPath).Except(keepPaths))
             {
                 File.Delete(file);
             }

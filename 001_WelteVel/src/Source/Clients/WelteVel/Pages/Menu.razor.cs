@@ -67,6 +67,7 @@ public partial class Menu : IDisposable
         {
             if (!ValidRequiredModifierGroup())
             {
+                _selectedProductDrawer.Loading = false;
                 return;
             }
             
