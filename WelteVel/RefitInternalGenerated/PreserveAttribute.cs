@@ -1,5 +1,5 @@
 #pragma warning disable
-namespace IxneZa
+namespace RefitInternalGenerated
 {
     /// <summary>
     /// Instructs the Xamarin Linker to not remove the attributed method, class or field,

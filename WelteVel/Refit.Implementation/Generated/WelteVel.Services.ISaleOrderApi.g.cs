@@ -6,7 +6,7 @@ namespace Refit.Implementation
         /// <inheritdoc />
         [global::System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverage]
         [global::System.Diagnostics.DebuggerNonUserCode]
-        [global::IxneZa.Preserve]
+        [global::RefitInternalGenerated.Preserve]
         [global::System.Reflection.Obfuscation(Exclude=true)]
         [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
         private class WelteVelServicesISaleOrderApi : global::WelteVel.Services.ISaleOrderApi
