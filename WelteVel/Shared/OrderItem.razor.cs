@@ -6,7 +6,7 @@ using Pelvevo.TenantApp.SaleOrder.Dtos;
 
 namespace WelteVel.Shared;
 
-public class Ordertem : ComponentBase
+public class OrderItem : ComponentBase
 {
     private const string CssScope = "b-ehoousvvtx";
 

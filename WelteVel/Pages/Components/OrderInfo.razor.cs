@@ -51,7 +51,7 @@ namespace WelteVel.Pages.Components
 
                     foreach (var orderItem in Order.OrderItems)
                     {
-                        __builder2.OpenComponent<WelteVel.Shared.Ordertem>(27);
+                        __builder2.OpenComponent<WelteVel.Shared.OrderItem>(27);
                         __builder2.AddComponentParameter(28, "Item", orderItem);
                         __builder2.CloseComponent();
                     }
