@@ -7,7 +7,7 @@ using WelteVel.States.ShoppingCart;
 
 namespace WelteVel.Tests;
 
-// Job 7: checkout (contact, promotions as the discount, fees, tax, total; card or gift card; tickets; thank-you) and job 8 (camera)
+// checkout (contact, promotions as the discount, fees, tax, total; card or gift card; tickets; thank-you) and the camera
 [Collection(nameof(Kiosk))]
 public class CheckoutTests
 {
@@ -148,7 +148,7 @@ public class CheckoutTests
         Assert.Empty(cut.FindAll("input[placeholder='Please enter gift card number']"));
     }
 
-    [Fact] // Job 8: the camera popup reads the gift card number; closed without a code, nothing changes
+    [Fact] // the camera popup reads the gift card number; closed without a code, nothing changes
     public async Task Scanning_a_gift_card_fills_its_number()
     {
         var (app, ui, cut, cart) = await Open(Kiosk.Sdk, 301);

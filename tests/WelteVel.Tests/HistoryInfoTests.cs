@@ -9,7 +9,7 @@ namespace WelteVel.Tests;
 [Collection(nameof(Kiosk))]
 public class HistoryInfoTests
 {
-    [Fact] // Job 9: pages of 20, the next one loaded when js/infinite-scrolling.js reports the end of the list in view
+    [Fact] // pages of 20, the next one loaded when js/infinite-scrolling.js reports the end of the list in view
     public async Task Order_history_loads_the_next_page_when_the_list_end_shows()
     {
         var app = await Kiosk.Start();
@@ -59,7 +59,7 @@ public class HistoryInfoTests
     private static string[] InfoBodies(IRenderedComponent<Main> cut) =>
         cut.FindAll(".info-body").Select(b => string.Join(" ", b.TextContent.Split((char[])[' ', '\n'], StringSplitOptions.RemoveEmptyEntries))).ToArray();
 
-    [Fact] // Job 10: the branch theme's opening hours, email and map, the branch's address and phone
+    [Fact] // the branch theme's opening hours, email and map, the branch's address and phone
     public async Task Info_shows_the_branch_hours_email_address_and_phone()
     {
         var app = await Kiosk.Start();
@@ -72,7 +72,7 @@ public class HistoryInfoTests
         Assert.Equal("120 Market St, San Francisco, CA 94105", cut.Find(".map .map-placeholder").TextContent);
     }
 
-    [Fact] // Job 11: TextColorTo animates the time picker's text colour and completes with true
+    [Fact] // TextColorTo animates the time picker's text colour and completes with true
     public async Task TextColorTo_ends_on_the_new_colour()
     {
         var picker = new TimePicker(); // no colour yet: starts from transparent

@@ -24,7 +24,7 @@ public class KioskSettingTests
     // the page has loaded the branch's pickup setting (its loading overlay is gone)
     private static void Settled(IRenderedComponent<Main> cut) => cut.WaitForAssertion(() => Assert.Empty(cut.FindAll(".loading-overlay")));
 
-    [Fact] // Job 4: Reload Menu → MenuStorageService.Fetch → SQLite and image files → ProductState, images as data URLs
+    [Fact] // Reload Menu → MenuStorageService.Fetch → SQLite and image files → ProductState, images as data URLs
     public async Task Reload_menu_stores_the_menu_and_its_images_and_loads_them_into_the_product_state()
     {
         var (app, ui, cut) = await Open();

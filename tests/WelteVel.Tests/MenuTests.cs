@@ -10,7 +10,7 @@ namespace WelteVel.Tests;
 [Collection(nameof(Kiosk))]
 public class MenuTests
 {
-    [Fact] // Job 5: product drawer (size, single and multiple modifier groups with pre-selection, quantity) → cart
+    [Fact] // product drawer (size, single and multiple modifier groups with pre-selection, quantity) → cart
     public async Task Menu_puts_the_chosen_size_modifiers_and_quantity_into_the_cart()
     {
         var app = await Kiosk.Start();
@@ -80,7 +80,7 @@ public class MenuTests
         }
     }
 
-    [Fact] // Job 6: my order lists the items, changes quantities, removes, shows the total and goes to checkout
+    [Fact] // my order lists the items, changes quantities, removes, shows the total and goes to checkout
     public async Task My_order_changes_quantities_removes_items_and_goes_to_checkout()
     {
         var app = await Kiosk.Start();

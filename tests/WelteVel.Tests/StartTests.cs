@@ -16,7 +16,7 @@ namespace WelteVel.Tests;
 [Collection(nameof(Kiosk))]
 public class StartTests
 {
-    [Fact] // Job 1: Android creates MainApplication → MauiProgram → App → MainPage → BlazorWebView(Main)
+    [Fact] // Android creates MainApplication → MauiProgram → App → MainPage → BlazorWebView(Main)
     public async Task Android_start_gives_the_app_whose_order_api_goes_to_the_tenant()
     {
         var android = new MainApplication(IntPtr.Zero, JniHandleOwnership.DoNotTransfer);
@@ -32,7 +32,7 @@ public class StartTests
         Assert.Equal("Tenant not found", (await Assert.ThrowsAsync<ApiException>(api.GetBranchList)).GetErrorString());
     }
 
-    [Fact] // Job 2: no setting stored → the layout asks tenant, branch, device; saved to Preferences; a restart restores it
+    [Fact] // no setting stored → the layout asks tenant, branch, device; saved to Preferences; a restart restores it
     public async Task First_run_setup_is_saved_and_a_restart_restores_it()
     {
         await new GlobalSettingStore().Reset();
@@ -81,7 +81,7 @@ public class StartTests
         Assert.Equal("Branch 99 not found", restarted.Get<NotificationModalService>().Message);
     }
 
-    [Fact] // Job 3: home shows the theme's banners; touch → /menu; five quick taps → passcode drawer
+    [Fact] // home shows the theme's banners; touch → /menu; five quick taps → passcode drawer
     public async Task Home_shows_the_banners_opens_the_menu_and_five_taps_open_the_passcode_drawer()
     {
         var app = await Kiosk.Start();
