@@ -9,14 +9,9 @@ public static class ColorAnimationExtensions_TimePicker
 	{
 		ArgumentNullException.ThrowIfNull(element, "element");
 		ArgumentNullException.ThrowIfNull(color, "color");
-		TimePicker element2 = element;
-		if ((object)element2 == null)
+		if (element.TextColor == null)
 		{
-			throw new ArgumentException("Element must implement ITextStyle", "element");
-		}
-		if (element2.TextColor == null)
-		{
-			element2.TextColor = Colors.Transparent;
+			element.TextColor = Colors.Transparent;
 		}
 		TaskCompletionSource<bool> animationCompletionSource = new TaskCompletionSource<bool>();
 		try
