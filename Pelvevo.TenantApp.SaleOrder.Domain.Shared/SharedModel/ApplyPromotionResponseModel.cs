@@ -22,19 +22,19 @@ public class ApplyPromotionResponseModel
 
 	public bool CheckFreeCondition(PromotionGiftModel gift, List<PromotionGiftModel> promotionGiftModels)
 	{
-		var num = 0m;
+		var freeQuantity = 0m;
 		List<ApplyPromotionConditionResponseModel> freeConditionSort = FreeConditions.OrderBy((ApplyPromotionConditionResponseModel x) => x.MaxPrice).ToList();
 		List<PromotionGiftModel> orderedProduct = promotionGiftModels.Where((PromotionGiftModel m) => m.Id != gift.Id).ToList();
 		int i;
 		for (i = 0; i < freeConditionSort.Count; i++)
 		{
-			decimal num2 = orderedProduct.Where((PromotionGiftModel x) => x.Price > ((i == 0) ? decimal.Zero : freeConditionSort[i - 1].MaxPrice) && x.Price <= freeConditionSort[i].MaxPrice).Sum((PromotionGiftModel m) => m.Quantity);
-			decimal num3 = freeConditionSort[i].Quantity - num2;
-			if ((num3 < 0m && gift.Price > freeConditionSort[i].MaxPrice) || gift.Price <= freeConditionSort[i].MaxPrice)
+			decimal orderedQuantity = orderedProduct.Where((PromotionGiftModel x) => x.Price > ((i == 0) ? decimal.Zero : freeConditionSort[i - 1].MaxPrice) && x.Price <= freeConditionSort[i].MaxPrice).Sum((PromotionGiftModel m) => m.Quantity);
+			decimal remainingQuantity = freeConditionSort[i].Quantity - orderedQuantity;
+			if ((remainingQuantity < 0m && gift.Price > freeConditionSort[i].MaxPrice) || gift.Price <= freeConditionSort[i].MaxPrice)
 			{
-				num += num3;
+				freeQuantity += remainingQuantity;
 			}
 		}
-		return num >= gift.Quantity;
+		return freeQuantity >= gift.Quantity;
 	}
 }
