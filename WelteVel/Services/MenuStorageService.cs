@@ -112,7 +112,7 @@ public class MenuStorageService
 
         foreach (var m in categories)
         {
-            var temp = new ProductCategoryDto
+            var category = new ProductCategoryDto
             {
                 Id = m.Id,
                 Name = m.Name,
@@ -128,9 +128,9 @@ public class MenuStorageService
                 TaxCategoryId = m.TaxCategoryId
             };
             
-            temp.Avatar = await ImageUrlHelper.ToBase64Image(m.Avatar);
+            category.Avatar = await ImageUrlHelper.ToBase64Image(m.Avatar);
 
-            foreach (var product in temp.Products)
+            foreach (var product in category.Products)
             {
                 if (product.Images.Any())
                 {
@@ -138,7 +138,7 @@ public class MenuStorageService
                     product.Images = [image];
                 }
             }
-            result.Add(temp);
+            result.Add(category);
         }
         return result;
     }
@@ -151,7 +151,7 @@ public class MenuStorageService
 
         foreach (var m in modifierGroups)
         {
-            var temp = new ModifierGroupDto()
+            result.Add(new ModifierGroupDto()
             {
                 Id = m.Id,
                 Name = m.Name,
@@ -159,8 +159,7 @@ public class MenuStorageService
                 SelectType = m.SelectType,
                 IsRequired = m.IsRequired,
                 Modifiers = m.GetModifiers
-            };
-            result.Add(temp);
+            });
         }
         return result;
     }
