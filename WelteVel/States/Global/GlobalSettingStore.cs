@@ -1,4 +1,5 @@
 using MelbeLor.Shared.Helpers;
+using WelteVel.Constants;
 using WelteVel.Models;
 
 namespace WelteVel.States.Global;
@@ -7,7 +8,7 @@ public class GlobalSettingStore
 {
     public Task<GlobalSettingModel> Get()
     {
-        var json = Preferences.Default.Get("GlobalSetting",
+        var json = Preferences.Default.Get(GlobalConfigConst.GlobalSetting,
             JsonSerializerHelper.Serialize(new GlobalSettingModel()));
         return Task.FromResult(JsonSerializerHelper.Deserialize<GlobalSettingModel>(json));
     }
@@ -15,7 +16,7 @@ public class GlobalSettingStore
     public Task Set(GlobalSettingModel globalSettingModel)
     {
         var json = JsonSerializerHelper.Serialize(globalSettingModel);
-        Preferences.Default.Set("GlobalSetting", json);
+        Preferences.Default.Set(GlobalConfigConst.GlobalSetting, json);
 
         return Task.CompletedTask;
     }
