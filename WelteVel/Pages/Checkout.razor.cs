@@ -245,7 +245,7 @@ public class Checkout : ComponentBase, IDisposable
                     ProductId = mo.ProductId,
                     Price = mo.Price,
                     TaxRate = mo.TaxRate,
-                    Quantity = (decimal)mo.Quantity
+                    Quantity = mo.Quantity
                 }).ToList(),
             }).ToList(),
             CustomerInfo = new()
@@ -260,8 +260,7 @@ public class Checkout : ComponentBase, IDisposable
             PaymentGatewayCode = ShoppingCartState.ShoppingCart.PaymentMethod == PaymentMethodEnum.GiftCard ? "GiftCard" : "Kiosk",
         };
 
-        OrderDto order = await SaleOrderApi.PlaceOrder(createdOrderRequestDto);
-        return order;
+        return await SaleOrderApi.PlaceOrder(createdOrderRequestDto);
     }
 
     private async Task ConfirmPayment()
