@@ -17,7 +17,7 @@ public static class ApiResponseHelper
         if (!string.IsNullOrEmpty(exceptionApi.Content))
         {
             var rawErrors = JsonSerializerHelper.Deserialize<Volo.Abp.Http.RemoteServiceErrorResponse>(exceptionApi.Content);
-            return rawErrors?.Error.Message;
+            return rawErrors?.Error?.Message ?? "Oops, the system is experiencing an issue.";
         }
 
         return "Oops, the system is experiencing an issue.";

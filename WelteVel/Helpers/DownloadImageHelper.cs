@@ -2,12 +2,13 @@ namespace WelteVel.Helpers;
 
 public static class DownloadImageHelper
 {       
+    private static readonly HttpClient Client = new();
+
     public static async Task<byte[]?> GetByteArrayImage(string url)
     {
         try
         {
-            var client = new HttpClient();
-            var response = await client.GetAsync(url);
+            using var response = await Client.GetAsync(url);
             if (!response.IsSuccessStatusCode) return null;
             return await response.Content.ReadAsByteArrayAsync();
         }

@@ -189,24 +189,20 @@ public class Checkout : ComponentBase, IDisposable
             return;
         }
 
+        NotificationModalService.Hide();
+        ShoppingCartStateAction.ClearCart();
         try
         {
-            await Task.WhenAll(new List<Task>
-            {
-                PrintHelper.GetListTaskKitchenPrinter(_checkoutResponseDto, _orderPickupSettings!.PrinterSetting),
-            });
+            await Task.WhenAll(await PrintHelper.GetListTaskKitchenPrinter(_checkoutResponseDto, _orderPickupSettings!.PrinterSetting));
 
             switch (GlobalState.CurrentKioskDevice.PrintCustomerReceiptOption)
             {
                 case PrintCustomerReceiptOptionEnum.Sdk:
-                    await Task.WhenAll(new List<Task>
-                    {
-                        PrintHelper.GetListTaskCustomerPrinter(_checkoutResponseDto, _orderPickupSettings!.PrinterSetting),
-                    });
+                    await Task.WhenAll(await PrintHelper.GetListTaskCustomerPrinter(_checkoutResponseDto, _orderPickupSettings!.PrinterSetting));
                     break;
                 case PrintCustomerReceiptOptionEnum.Api:
                     {
-                        SaleOrderApi.OrderPrintCustomerReceipt(_checkoutResponseDto.Id);
+                        await SaleOrderApi.OrderPrintCustomerReceipt(_checkoutResponseDto.Id);
                         break;
                     }
             }
@@ -215,9 +211,6 @@ public class Checkout : ComponentBase, IDisposable
         {
             NotificationModalService.ShowError("Can not connect to the printer");
         }
-
-        NotificationModalService.Hide();
-        ShoppingCartStateAction.ClearCart();
     }
 
     private async Task<OrderDto> PlaceOrder()

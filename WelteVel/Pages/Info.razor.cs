@@ -47,7 +47,7 @@ namespace WelteVel.Pages
             string email = string.Empty;
             if (GlobalState?.CurrentBranch != null)
             {
-                JsonDocument? themeDocument = JsonSerializerHelper.Deserialize<JsonDocument>(GlobalState?.CurrentBranch.CustomizeTheme?.ToString() ?? string.Empty);
+                using JsonDocument? themeDocument = JsonSerializerHelper.Deserialize<JsonDocument>(GlobalState?.CurrentBranch.CustomizeTheme?.ToString() ?? "{}");
                 JsonElement customValue = default;
                 if (themeDocument != null)
                 {

@@ -101,7 +101,7 @@ public partial class Menu : IDisposable
             });
 
             _selectedProductDrawer.Visible = false;
-            _selectedProductDrawer.Loading = true;
+            _selectedProductDrawer.Loading = false;
         }
         catch (Exception ex)
         {

@@ -29,7 +29,7 @@ namespace WelteVel.Pages
             _loading = true;
             try
             {
-                await Task.WhenAll(PrintHelper.GetListTaskCustomerPrinter(order, _orderPickupSetting.PrinterSetting));
+                await Task.WhenAll(await PrintHelper.GetListTaskCustomerPrinter(order, _orderPickupSetting.PrinterSetting));
             }
             catch (Exception e)
             {
@@ -43,7 +43,7 @@ namespace WelteVel.Pages
             _loading = true;
             try
             {
-                await Task.WhenAll(PrintHelper.GetListTaskKitchenPrinter(order, _orderPickupSetting.PrinterSetting));
+                await Task.WhenAll(await PrintHelper.GetListTaskKitchenPrinter(order, _orderPickupSetting.PrinterSetting));
             }
             catch (Exception e)
             {

@@ -28,7 +28,14 @@ namespace WelteVel.Pages
                 return;
             }
 
-            _order = await SaleOrderApi.GetOrder(Passcode, Guid.Parse(Id));
+            try
+            {
+                _order = await SaleOrderApi.GetOrder(Passcode, Guid.Parse(Id));
+            }
+            catch (Exception e)
+            {
+                NotificationModalService.ShowError(e.Message);
+            }
         }
 
         private async Task HandleGetPickupSetting()
@@ -54,7 +61,7 @@ namespace WelteVel.Pages
             _loading = true;
             try
             {
-                await Task.WhenAll(PrintHelper.GetListTaskKitchenPrinter(_order, _orderPickupSetting.PrinterSetting));
+                await Task.WhenAll(await PrintHelper.GetListTaskKitchenPrinter(_order, _orderPickupSetting.PrinterSetting));
             }
             catch (Exception e)
             {
@@ -68,7 +75,7 @@ namespace WelteVel.Pages
             _loading = true;
             try
             {
-                await Task.WhenAll(PrintHelper.GetListTaskCustomerPrinter(_order, _orderPickupSetting.PrinterSetting));
+                await Task.WhenAll(await PrintHelper.GetListTaskCustomerPrinter(_order, _orderPickupSetting.PrinterSetting));
             }
             catch (Exception e)
             {

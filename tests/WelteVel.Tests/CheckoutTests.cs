@@ -1,6 +1,9 @@
+using System.Net;
 using MelbeLor.Shared.Helpers;
+using Refit;
 using Pelvevo.TenantApp.SaleOrder.Dtos;
 using Pelvevo.TenantApp.SaleOrder.Enums;
+using WelteVel.Helpers;
 using WelteVel.Services;
 using WelteVel.States.Product;
 using WelteVel.States.ShoppingCart;
@@ -146,6 +149,20 @@ public class CheckoutTests
         await cut.Tap(".notification-modal .btn-secondary");
         Assert.Equal((PaymentMethodEnum.Card, ""), (cart.PaymentMethod, cart.GiftCardNumber));
         Assert.Empty(cut.FindAll("input[placeholder='Please enter gift card number']"));
+        var gateway = new HttpResponseMessage(HttpStatusCode.BadGateway) { Content = new StringContent("""{"title":"Bad Gateway"}""") };
+        var error = await ApiException.Create(new HttpRequestMessage(), HttpMethod.Post, gateway, new RefitSettings());
+        Assert.Equal("Oops, the system is experiencing an issue.", error.GetErrorString()); // no ABP error object
+    }
+
+    [Fact] // no printer answers: the order is paid and thanked for, and the kiosk says the tickets were not printed
+    public async Task Checkout_reports_tickets_that_could_not_be_printed()
+    {
+        var (_, ui, cut, _) = await Open(Kiosk.Sdk, 301);
+        await using var _ = ui;
+        await cut.Tap(".form-check", "Credit Card");
+        await Pay(cut);
+        cut.WaitForAssertion(() => Assert.Equal("Can not connect to the printer", cut.Notice()));
+        Assert.Equal("Thank you for your order!", cut.Find(".heading-title").TextContent);
     }
 
     [Fact] // the camera popup reads the gift card number; closed without a code, nothing changes

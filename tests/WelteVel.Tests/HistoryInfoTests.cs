@@ -41,9 +41,15 @@ public class HistoryInfoTests
         var order = await Kiosk.PlaceOrder(app, 101, 201);
         app.Get<GlobalStateAction>().SetPassCode(Kiosk.Passcode);
         await using var ui = Kiosk.Ui(app);
+        var bad = ui.Show($"/order-history-detail/not-an-id/{Kiosk.Passcode}");
+        bad.WaitForAssertion(() => Assert.Equal("Unrecognized Guid format.", bad.Notice()));
+        await bad.Tap(".notification-modal .btn-primary");
         var cut = ui.Show($"/order-history-detail/{order.Id}/{Kiosk.Passcode}");
         cut.WaitForElement(".order-detail-container");
         cut.WaitForAssertion(() => Assert.Empty(cut.FindAll(".loading-overlay")));
+        await cut.Tap("button", "Kitchen Print"); // no printer answers
+        Assert.Equal("Printer issue: [127.0.0.1]: Connection refused", cut.Notice());
+        await cut.Tap(".notification-modal .btn-primary");
 
         Assert.Contains("#" + order.OrderNumber, cut.Find(".order-detail-container").TextContent);
         Assert.Equal(2, cut.FindAll(".order-detail-container .order-items-container > *").Count);
@@ -70,6 +76,8 @@ public class HistoryInfoTests
             "120 Market St San Francisco, CA 94105", "415-555-0101"], InfoBodies(cut));
         Assert.Equal("mailto:downtown@pho-demo.example.com", cut.Find(".info-body a").GetAttribute("href"));
         Assert.Equal("120 Market St, San Francisco, CA 94105", cut.Find(".map .map-placeholder").TextContent);
+        app.Get<GlobalState>().CurrentBranch.CustomizeTheme = null!; // a branch without a theme
+        Assert.Equal(["", "", "120 Market St San Francisco, CA 94105", "415-555-0101"], InfoBodies(ui.Show("/Info")));
     }
 
     [Fact] // TextColorTo animates the time picker's text colour and completes with true

@@ -153,5 +153,7 @@ public class MenuTests
         Assert.Equal((18m, 1.60m), (cart.GetSubTotal(), cart.GetTotalTax())); // 13.5 + 4.5; 1.1475 + 0.45
         Assert.Equal([("service", 0.54m), ("city", 1.96m), ("bag", 0.5m)], cart.AdditionalFees.Select(f => (f.Name!, f.Amount)));
         Assert.Equal(18 + 1.60m - 2 + 3.00m, cart.GetTotal());
+        cart.Items[0].Modifiers[0].Quantity = 2;
+        Assert.Equal(cart.GetSubTotal(), cart.Items.Sum(i => i.GetPrice())); // 14.5 + 4.5
     }
 }

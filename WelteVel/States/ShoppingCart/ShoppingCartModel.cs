@@ -96,7 +96,7 @@ public class ShoppingCartItemModel
 
     public decimal GetPrice()
     {
-        return (Price + Modifiers.Select(m => m.Price).Sum()) * Quantity;
+        return (Price + Modifiers.Select(m => m.Price * m.Quantity).Sum()) * Quantity;
     }
 }
 
