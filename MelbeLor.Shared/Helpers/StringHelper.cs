@@ -16,7 +16,7 @@ public static class StringHelper
             return false;
         }
 
-        var result = Regex.IsMatch(phoneNumber.Trim(), @"\(?\d{3}\)?-? *\d{3}-? *-?\d{4}");
+        var result = Regex.IsMatch(phoneNumber.Trim(), @"^\(?\d{3}\)?-? *\d{3}-? *-?\d{4}$");
         return result;
     }
 
@@ -27,7 +27,7 @@ public static class StringHelper
             int Start = strSource.IndexOf(strStart, 0, StringComparison.Ordinal) + strStart.Length;
             int End = strSource.IndexOf(strEnd, Start, StringComparison.Ordinal);
 
-            return strSource.Substring(Start, End - Start);
+            return End < 0 ? "" : strSource.Substring(Start, End - Start);
         }
 
         return "";
@@ -63,9 +63,7 @@ public static class StringHelper
             return fileName;
         }
 
-        var fileNameArr = fileName.Split('.');
-
-        return $"{fileNameArr[0]}-{width}x{height}.{fileNameArr[1]}";
+        return $"{Path.ChangeExtension(fileName, null)}-{width}x{height}{Path.GetExtension(fileName)}";
     }
 
     public static string ToUrl(this string str, bool remapToAscii = true, int maxlength = 256)
@@ -274,7 +272,7 @@ public static class StringHelper
             return false;
         }
 
-        var result = Regex.IsMatch(email.Trim(), @"\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*");
+        var result = Regex.IsMatch(email.Trim(), @"^\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*$");
         return result;
     }
 
@@ -352,7 +350,7 @@ public static class StringHelper
     public static string HmacSha1(string key, string dataToSign)
     {
         var encoding = new System.Text.UTF8Encoding();
-        var hmacsha1 = new System.Security.Cryptography.HMACSHA1(encoding.GetBytes(key));
+        using var hmacsha1 = new System.Security.Cryptography.HMACSHA1(encoding.GetBytes(key));
         var messageBytes = encoding.GetBytes(dataToSign);
 
         return Convert.ToBase64String(hmacsha1.ComputeHash(messageBytes));

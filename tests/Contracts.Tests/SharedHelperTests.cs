@@ -31,7 +31,10 @@ public class SharedHelperTests
         Assert.Equal("hello-world-ca-va", "  Hello, World! Ça va .".ToUrl());
         Assert.Equal("def", "abc[def]ghi".ToGetBetween("[", "]"));
         Assert.Equal("", "abc".ToGetBetween("[", "]"));
+        Assert.Equal("", "a]b[c".ToGetBetween("[", "]")); // the end only before the start
         Assert.Equal("photo-100x200.jpg", "photo.jpg".ImageFileNameWithSize(100, 200));
+        Assert.Equal("img/my.photo-100x200.jpg", "img/my.photo.jpg".ImageFileNameWithSize(100, 200));
+        Assert.Equal("photo-100x200", "photo".ImageFileNameWithSize(100, 200));
         Assert.Null(((string)null).ImageFileNameWithSize(100, 200));
         Assert.Equal("ab_c.de1", "a-b_c.d!e 1".RemoveSpecialCharacters());
         Assert.Equal(8, StringHelper.GenerateNumber(8).Length);
@@ -42,10 +45,12 @@ public class SharedHelperTests
     {
         Assert.True("john.doe@example.com".IsEmail());
         Assert.False("john.doe".IsEmail());
+        Assert.False("mail john.doe@example.com!".IsEmail());
         Assert.False(((string)null).IsEmail());
         Assert.True("(714) 555-1234".IsPhoneNumber());
         Assert.True("714-555-1234".IsPhoneNumber());
         Assert.False("555-12".IsPhoneNumber());
+        Assert.False("call 714-555-12345".IsPhoneNumber());
         Assert.False("".IsPhoneNumber());
     }
 
