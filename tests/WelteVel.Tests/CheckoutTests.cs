@@ -1,8 +1,8 @@
 using System.Net;
 using MelbeLor.Shared.Helpers;
-using Refit;
 using Pelvevo.TenantApp.SaleOrder.Dtos;
 using Pelvevo.TenantApp.SaleOrder.Enums;
+using Refit;
 using WelteVel.Helpers;
 using WelteVel.Services;
 using WelteVel.States.Product;
